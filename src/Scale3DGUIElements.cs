@@ -33,6 +33,8 @@ public class Scale3DGUIElements : MonoBehaviour
 			Transform child = transform.GetChild(i);
 			float sca = child.localScale.x * theScaleFactor;
 			child.localScale = new Vector3(sca, sca, sca);
+			if(child.GetComponent<GUIReposition>())
+				child.GetComponent<GUIReposition>().reposition(this);
 		}
 	}
 	public void Find3DGUICorners ()
