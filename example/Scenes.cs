@@ -67,7 +67,9 @@ public static class Scenes
 		var sparks = Make("Sparks");
 		sparks.AddComponent<ParticleEmitter>();
 		sparks.AddComponent<Destroy>();
+		// On the "Ignore Raycast" layer, so the gun's ray sees past its own bullets.
 		var bullet = Make("Bullet", "Projectile", 0.2f);
+		bullet.layer = 2;
 		var body = bullet.AddComponent<Rigidbody>();
 		bullet.AddComponent<DestroyBullet>().emit = Engine.Prefab(sparks);
 		Engine.Prefab(bullet);

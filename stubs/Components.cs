@@ -160,12 +160,13 @@ namespace UnityEngine
 				Engine.Send(c, "OnCollisionEnter", collision);
 		}
 
-		// The nearest collider the ray enters within maxDistance; one that holds the origin is skipped.
+		// The nearest collider the ray enters within maxDistance; one that holds the origin, or whose
+		// object is on layer 2 ("Ignore Raycast"), is skipped.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = default;
 			var ray = new Ray(origin, direction);
-			foreach (var c in Colliders())
+			foreach (var c in Colliders().Where(c => c.gameObject.layer != 2))
 			{
 				var to = c.transform.position - origin;
 				var along = Vector3.Dot(to, ray.direction);

@@ -22,6 +22,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
+		public int layer;
 		public readonly Transform transform;
 		internal readonly List<Component> components = new List<Component>();
 		internal bool dead;
@@ -276,7 +277,7 @@ namespace UnityEngine
 
 		static GameObject Clone(GameObject from, Dictionary<Object, Object> map)
 		{
-			var to = new GameObject(from.name) { tag = from.tag };
+			var to = new GameObject(from.name) { tag = from.tag, layer = from.layer };
 			map[from] = to;
 			map[from.transform] = to.transform;
 			to.transform.localPosition = from.transform.localPosition;
