@@ -165,4 +165,155 @@ public class LevelTests
 		Assert.Equal(1.1f, ScoreCounter.Meele, 0.01f);
 		Assert.False(GameObject.Find("Bone_efekslash").renderer.enabled);
 	}
+
+	[Fact]
+	public void FifthHeadShotBringsACrateThatFallsThenComesBack()
+	{
+		Play.Level();
+		Play.Spawning.enabled = false;
+		Play.Gun.ammo = 0;
+		for (var i = 0; i < 5; i++)
+			Play.Shoot(Play.Zombie(165 + 6 * i, 60, Vector3.forward));
+		Assert.Equal(5, ScoreCounter.HeadShot);
+		Play.Frames(1.1f);
+		var crate = Assert.Single(Enemies, o => o.GetComponent<MovementBox>());
+		var start = crate.transform.position;
+		Assert.InRange(start.y, 20, 25);
+		Play.Frames(4);
+		Assert.Equal(start.y - 20, crate.transform.position.y, 0.5f);
+		Play.Frames(1.5f);
+		var z = crate.transform.position.z;
+		Play.Frames(1);
+		Assert.Equal(z - 5, crate.transform.position.z, 0.1f);
+	}
+
+	[Fact]
+	public void ShotCratesGiveHealthUpToFiveAndPoints()
+	{
+		Play.Level();
+		Play.Spawning.enabled = false;
+		Play.Gun.ammo = 0;
+		var bonus = GameObject.Find("Spawn").GetComponent<SpawningBonus>();
+		ScoreCounter.Health = 2;
+		var health = ((Transform)Object.Instantiate(bonus.prefab, new Vector3(170, 0, 40), Quaternion.identity)).gameObject;
+		Play.Shoot(health);
+		Assert.Equal(5, ScoreCounter.Health);
+		var text = GameObject.Find("HealthBonus");
+		Assert.True(text.renderer.enabled);
+		var y = text.transform.localPosition.y;
+		Play.Frames(1);
+		Assert.Equal(y + 15, text.transform.localPosition.y, 0.5f);
+		Play.Frames(3);
+		Assert.False(health);
+		var points = ((Transform)Object.Instantiate(bonus.prefab2, new Vector3(170, 0, 40), Quaternion.identity)).gameObject;
+		Play.Shoot(points);
+		Assert.Equal(1000, ScoreCounter.score);
+		Assert.True(GameObject.Find("Points").renderer.enabled);
+	}
+
+	[Fact]
+	public void LevelTwoFromFiveHundredSpawnsFasterBothKindsWalkingAtTwelve()
+	{
+		Play.Level();
+		ScoreCounter.score = 500;
+		Play.Frames(0.7f);
+		var zombie = Enemies.First(o => o.GetComponent<Zombie>()).transform;
+		var z = zombie.position.z;
+		Play.Frames(0.5f);
+		Assert.Equal(z - 6, zombie.position.z, 0.3f);
+		var frames = 0;
+		for (; frames < 30 * 60 && !Enemies.Any(o => o.GetComponent<DestroyZombieFemale>()); frames++)
+		{
+			ScoreCounter.Health = 5;
+			Engine.Frame(new string[0]);
+		}
+		Assert.True(frames < 30 * 60);
+	}
+
+	[Fact]
+	public void LevelOneHoldsBelowFiveHundred()
+	{
+		Play.Level();
+		ScoreCounter.score = 499;
+		Play.Frames(1.2f);
+		Assert.Empty(Enemies);
+		Play.Frames(0.5f);
+		var zombie = Enemies.First(o => o.GetComponent<Zombie>()).transform;
+		var z = zombie.position.z;
+		Play.Frames(0.5f);
+		Assert.Equal(z - 4.5f, zombie.position.z, 0.3f);
+	}
+
+	[Fact]
+	public void PauseStopsTimeAndItsMenuResumesRestartsOrQuits()
+	{
+		Play.Level();
+		Play.Frames(2);
+		Play.Press("q");
+		Assert.Equal(new[] { "Game Paused", "Resume", "Restart Level", "Quit" }, Play.Texts.SkipWhile(t => t != "Game Paused"));
+		var time = Time.time;
+		Play.Frames(1);
+		Assert.Equal(time, Time.time);
+		Play.Press("q");
+		Assert.DoesNotContain("Game Paused", Play.Texts);
+		Play.Frames(1);
+		Assert.True(Time.time > time + 0.9f);
+		Play.Press("q");
+		Play.Click("Resume");
+		Play.Frames(0.1f);
+		Assert.DoesNotContain("Game Paused", Play.Texts);
+		Assert.Equal(1, Time.timeScale);
+		ScoreCounter.score = 30;
+		var player = Play.Player;
+		Play.Press("q");
+		Play.Click("Restart Level");
+		Play.Frames(0.1f);
+		Assert.NotSame(player, Play.Player);
+		Assert.Equal(0, ScoreCounter.score);
+		Assert.Equal(1, Time.timeScale);
+		Play.Press("q");
+		Play.Click("Quit");
+		Assert.True(Engine.quit);
+	}
+
+	[Fact]
+	public void NoHealthEndsTheGameAndRestartLevelBeginsAgain()
+	{
+		Play.Level();
+		Play.Spawning.enabled = false;
+		Play.Gun.ammo = 0;
+		ScoreCounter.Health = 1;
+		ScoreCounter.score = 40;
+		Play.Zombie(178, 10, Vector3.back);
+		Play.Frames(1.5f);
+		Assert.Equal(Color.gray, Play.Body);
+		Assert.Equal("Die", Play.Animation);
+		Assert.Equal(0.25f, Time.timeScale);
+		Assert.False(Play.Spawning.enabled);
+		Assert.Equal(new[] { "Game Over", "Restart Level", "Quit" }, Play.Texts.SkipWhile(t => t != "Game Over"));
+		Play.Click("Restart Level");
+		Play.Frames(1.6f);
+		Assert.Equal(0, ScoreCounter.score);
+		Assert.Equal(5, ScoreCounter.Health);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(Color.white, Play.Body);
+		Assert.DoesNotContain("Game Over", Play.Texts);
+		Assert.Contains(Enemies, o => o.GetComponent<Zombie>());
+	}
+
+	[Fact]
+	public void HudShowsScoreHeadShotsHealthEnergyAndAmmo()
+	{
+		Play.Level();
+		Play.Frames(0.1f);
+		ScoreCounter.score = 30;
+		ScoreCounter.HeadShot = 2;
+		ScoreCounter.Health = 3;
+		ScoreCounter.Meele = 2;
+		Play.Gun.ammo = 7;
+		Play.Frames(0.01f);
+		Assert.Equal(new[] { "Ammo:", "7", "Score:", "30", "Head Shot:", "2" }, Play.Texts.Where(t => t != null));
+		Assert.Equal(36, Play.Width("health"));
+		Assert.Equal(30, Play.Width("energy"), 0.1f);
+	}
 }
