@@ -80,14 +80,12 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
-
 		public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c);
 
-		// From the camera through a pixel of the screen (0, 0 at the bottom left).
+		// From the camera through a pixel of the screen (0, 0 at the bottom left), with a view 60 degrees tall.
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			var tall = (float)Math.Tan(fieldOfView * Math.PI / 360) * 2;
+			var tall = (float)Math.Tan(Math.PI / 6) * 2;
 			var through = new Vector3((position.x / Screen.width - 0.5f) * tall * Screen.width / Screen.height, (position.y / Screen.height - 0.5f) * tall, 1);
 			return new Ray(transform.position, transform.rotation * through);
 		}

@@ -149,7 +149,7 @@ namespace UnityEngine
 	{
 		public static Action[] scenes = new Action[0];
 		public static bool quit;
-		public static int frameCount;
+		static int frameCount;
 		public const float step = 1 / 60f;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<(GameObject target, float at)> doomed = new List<(GameObject, float)>();

@@ -14,6 +14,7 @@ static class Play
 	// Statics outlive scenes, as in the engine: each test starts as a fresh run of the game would.
 	public static void Scene(Action build)
 	{
+		Time.time = 0;
 		Time.timeScale = 1;
 		ScoreCounter.pause = ScoreCounter.Over = RayCastHit.Die = RayCastHit.gotdamage = false;
 		MeeleAttack.hit = MeeleAttack.gotdamage = Pause.pause = Engine.quit = false;
