@@ -190,6 +190,7 @@ namespace UnityEngine
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Physics.Step();
+			// Coroutines resume before Update, so what a wait ends is seen by this frame's scripts.
 			foreach (var c in coroutines.ToList())
 				if (!c.owner)
 					coroutines.Remove(c);
