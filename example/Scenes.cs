@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static class Scenes
 {
-	static Texture2D Blank(string name, int width = 64) => new Texture2D(width, 64) { name = name };
+	static Texture2D Blank(string name) => new Texture2D(64, 64) { name = name };
 
 	static GameObject Make(string name, string tag = "Untagged", float radius = 0, Transform parent = null, Vector3 at = default)
 	{
