@@ -34,4 +34,6 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
 		var name = colour.Equals(Color.red) ? "red" : colour.Equals(Color.gray) ? "gray" : colour.Equals(Color.white) ? "white" : "other";
 		Console.WriteLine($"Scene: player x {player.transform.position.x:0.0}, body {name}, playing {player.transform.Find("Granny").animation.playing}, {GameObject.FindGameObjectsWithTag("Enemy").Length} enemies");
 	}
+	else
+		Console.WriteLine($"Scene: text \"{GameObject.Find("Text").GetComponent<GUIText>().text}\"");
 }
