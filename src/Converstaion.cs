@@ -51,6 +51,7 @@ public virtual IEnumerator Start()
 {
 // The short delay keeps input and drawing off until enable becomes true.
 yield return new WaitForSeconds(0.3f);
+textureToDisplay = char1;
 enable = true;
 StartCoroutine(FlashLabel());
 }
@@ -119,7 +120,7 @@ public virtual void OnGUI()
 var isOn = true;
 if (enable==isOn) {
 thePauseMenu();
-// Requires textureToDisplay to be set; Update assigns it on the same enabled frames.
+// Requires textureToDisplay to be set; Start sets the first before enable, and Update each line's.
 GUI.Label(new Rect(Screen.width/2-Screen.width/2.18f,Screen.height/2+Screen.height/2.5f,Screen.width/2-Screen.width/2.18f,textureToDisplay.height/3),textureToDisplay);
 }
 if (displayLabel==isOn) {

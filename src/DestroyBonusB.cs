@@ -21,11 +21,11 @@ var text = (GetBonusB) GameObject.Find("Points").GetComponent(typeof(GetBonusB))
 box.enabled = false;
 text.enabled = true;
 ScoreCounter.score+=1000;
-}
 print("Bonus B Shooted");
 ((Collider) GetComponent(typeof(Collider))).enabled = false;
 yield return new WaitForSeconds(3);
 Object.Destroy(gameObject);
+}
 }
 
 public virtual void Main()

@@ -4,7 +4,7 @@ public class Lightning : MonoBehaviour {
 
 	public float minTime = 0.5f;
 	public float thresh = 0.5f;
-	private int lastTime;
+	private float lastTime;
 	private Light myLight;
 	
 	public void Start () {
@@ -24,8 +24,7 @@ public class Lightning : MonoBehaviour {
 				light.enabled = false;
 			}
 			
-			
+			lastTime = Time.time;
 		}
-		lastTime = (int)Time.time;
 	}
 }

@@ -94,6 +94,7 @@ public class MeeleAttack : MonoBehaviour
 			ScoreCounter.Meele -= 1;
 			
 			hit = true;
+			StartCoroutine(Swing());
 		}
 
 		if(pukultiming == a) //aman jika pukul 2 detik langsung ambil pukulready
@@ -102,11 +103,6 @@ public class MeeleAttack : MonoBehaviour
 		if(gotdamage == a)
 			StartCoroutine(Gotdamage());
 		
-		
-		if(hit == a)
-		{
-			StartCoroutine(Swing());
-		}
 		
 		// die is cleared here, so the Die animation plays once each time it is set.
 		if(die == a)

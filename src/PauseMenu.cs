@@ -35,8 +35,10 @@ public class PauseMenu : MonoBehaviour {
 		if(GUI.Button(new Rect(Screen.width/2-100, Screen.height/2, 180, 40), "Resume"))
 		{
 
-			// Clears the shared pause flag, so ScoreCounter.Update holds time at 1 again.
+			// Clears the shared pause flags, so ScoreCounter.Update holds time at 1 again and the next Q
+			// pauses.
 			ScoreCounter.pause = false;
+			Pause.pause = false;
 			Time.timeScale = 1;
 			Behaviour pausemenu = (Behaviour)GetComponent("PauseMenu");
 			pausemenu.enabled = false;

@@ -38,6 +38,8 @@ public class ScoreCounter : MonoBehaviour
 		Health = 5;
 		Meele = 4;
 		bonusgetter =0;
+		Over = false;
+		RayCastHit.Die = false;
 	}
 
 	public void OnGUI()

@@ -54,8 +54,8 @@ public class Spawning : MonoBehaviour
 	{
 		spawning = true;
 		timer = 0;
-		// The int overload of Random.Range excludes its upper bound, so randomPick is 1 to 5.
-		int randomPick = Mathf.Abs(UnityEngine.Random.Range(1, 6));
+		// The int overload of Random.Range excludes its upper bound, so randomPick is 1 to 6.
+		int randomPick = Mathf.Abs(UnityEngine.Random.Range(1, 7));
 		Transform location = null;
 		Transform zombie = null;
 		if (randomPick == 1)
@@ -129,8 +129,8 @@ public class Spawning : MonoBehaviour
 	{
 		spawning = true;
 		timer = 0;
-		// The int Range gives 1 to 11. Odd picks use prefab and even picks use prefab2.
-		int randomPick = Mathf.Abs(UnityEngine.Random.Range(1, 12));
+		// The int Range gives 1 to 12. Odd picks use prefab and even picks use prefab2.
+		int randomPick = Mathf.Abs(UnityEngine.Random.Range(1, 13));
 		Transform location = null;
 		Transform zombie = null;
 		if (randomPick == 1)
@@ -240,7 +240,7 @@ public class Spawning : MonoBehaviour
 		ScoreCounter score = (ScoreCounter)GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
 		if (ScoreCounter.pause == false)
 		{
-			if (ScoreCounter.score <= 500)
+			if (ScoreCounter.score < 500)
 				Level1();
 			if (ScoreCounter.score >= 500)
 				Level2();

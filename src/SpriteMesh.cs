@@ -21,7 +21,7 @@ public class SpriteMesh : MonoBehaviour
 		int counter = 0;
 		for (counter = 0; counter < normals.Length; counter++)
 		{
-			normals[counter] = Vector3.up;
+			normals[counter] = Vector3.back;
 		}
 
 		Vector2[] uv = new Vector2[]

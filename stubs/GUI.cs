@@ -1,6 +1,6 @@
 // Stand-in for the game engine's immediate-mode GUI (namespace UnityEngine), which can't be had here.
-// Nothing is drawn: each call made during OnGUI is recorded in GUI.drawn for the host to show, and a
-// Button answers true on the frame the host clicks the button with that text.
+// Nothing is drawn: each call made during OnGUI is recorded in GUI.drawn for the host to show, and the
+// first Button drawn with the text the host clicks answers true on that frame: one click, one button.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -28,7 +28,10 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text)
 		{
 			drawn.Add(new Drawn("button", position, text, null));
-			return text == clicked;
+			if (text != clicked)
+				return false;
+			clicked = null;
+			return true;
 		}
 	}
 

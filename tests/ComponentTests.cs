@@ -87,6 +87,9 @@ public class ComponentTests
 		Assert.Equal(Color.red, Play.Body);
 		Play.Frames(0.4f);
 		Assert.Equal(Color.white, Play.Body);
+		Play.Frames(1.6f);
+		Play.Press("w");
+		Assert.True(MeeleAttack.hit);
 	}
 
 	[Fact]

@@ -24,7 +24,7 @@ public class LevelTests
 		Assert.Empty(Enemies);
 		Play.Frames(0.6f);
 		var zombie = Assert.Single(Enemies, o => o.GetComponent<Zombie>());
-		var points = new[] { Play.Spawning.spawn1, Play.Spawning.spawn2, Play.Spawning.spawn3, Play.Spawning.spawn4, Play.Spawning.spawn5 };
+		var points = new[] { Play.Spawning.spawn1, Play.Spawning.spawn2, Play.Spawning.spawn3, Play.Spawning.spawn4, Play.Spawning.spawn5, Play.Spawning.spawn6 };
 		Assert.Contains(points, p => Vector3.Distance(p.position, zombie.transform.position) < 1.5f);
 	}
 
@@ -205,7 +205,9 @@ public class LevelTests
 		Assert.Equal(y + 15, text.transform.localPosition.y, 0.5f);
 		Play.Frames(3);
 		Assert.False(health);
-		var points = ((Transform)Object.Instantiate(bonus.prefab2, new Vector3(170, 0, 40), Quaternion.identity)).gameObject;
+		var points = ((Transform)Object.Instantiate(bonus.prefab2, new Vector3(178, 0, 40), Quaternion.identity)).gameObject;
+		Target(40);
+		Play.Frames(0.1f);
 		Play.Shoot(points);
 		Assert.Equal(1000, ScoreCounter.score);
 		Assert.True(GameObject.Find("Points").renderer.enabled);
@@ -216,7 +218,7 @@ public class LevelTests
 	{
 		Play.Level();
 		ScoreCounter.score = 500;
-		Play.Frames(0.7f);
+		Play.Frames(0.9f);
 		var zombie = Enemies.First(o => o.GetComponent<Zombie>()).transform;
 		var z = zombie.position.z;
 		Play.Frames(0.5f);
@@ -299,6 +301,13 @@ public class LevelTests
 		Assert.Equal(Color.white, Play.Body);
 		Assert.DoesNotContain("Game Over", Play.Texts);
 		Assert.Contains(Enemies, o => o.GetComponent<Zombie>());
+		ScoreCounter.Health = 0;
+		Play.Frames(0.1f);
+		Play.Press("q");
+		Play.Click("Restart Level");
+		Play.Frames(0.1f);
+		Assert.Equal(Color.white, Play.Body);
+		Assert.DoesNotContain("Game Over", Play.Texts);
 	}
 
 	[Fact]
