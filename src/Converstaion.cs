@@ -58,8 +58,7 @@ StartCoroutine(FlashLabel());
 
 public virtual void Update()
 {
-var isOn = true;
-if (enable==isOn) {
+if (enable) {
 // Each space release advances one sentence.
 if (Input.GetKeyUp("space")) {
 sentence++;
@@ -117,13 +116,12 @@ GUI.Box(new Rect(Screen.width/2-Screen.width/2.6f,Screen.height/2+Screen.height/
 
 public virtual void OnGUI()
 {
-var isOn = true;
-if (enable==isOn) {
+if (enable) {
 thePauseMenu();
 // Requires textureToDisplay to be set; Start sets the first before enable, and Update each line's.
 GUI.Label(new Rect(Screen.width/2-Screen.width/2.18f,Screen.height/2+Screen.height/2.5f,Screen.width/2-Screen.width/2.18f,textureToDisplay.height/3),textureToDisplay);
 }
-if (displayLabel==isOn) {
+if (displayLabel) {
 GUI.skin.label.fontSize = Screen.width/58;
 GUI.skin.label.wordWrap = false;
 GUI.skin.label.normal.textColor = Color.red;

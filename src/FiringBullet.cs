@@ -63,13 +63,12 @@ emit.particleEmitter.emit = false;
 
 public virtual void Update()
 {
-var isOn = true;
 // fireRate enforces the minimum gap between shots; speed 5 blocks firing.
 if (Time.time>nextFire && speed!=5) {
 shoot = true;
 nextFire = Time.time+fireRate;
 }
-if (shoot==isOn) {
+if (shoot) {
 Shoot();
 }
 // Disables itself after one frame, so every shot needs the component re-enabled.

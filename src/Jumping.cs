@@ -8,12 +8,10 @@ public class Jumping : MonoBehaviour {
 
 
 	public void Update () {
-		bool a = true;
-
 		// Both coroutines start anew every frame; each flips belok 0.3 seconds after it started.
 		StartCoroutine(up());
 
-		if(belok == a)
+		if(belok)
 			StartCoroutine(down());
 	}
 	

@@ -86,9 +86,8 @@ public class MeeleAttack : MonoBehaviour
 	
 	public void Update ()
 	{
-		bool a = true;
 		// A slash needs at least 1.2 energy and costs 1, so it always leaves 0.2 or more.
-		if((Input.GetKeyDown("w")) && (pukulready == a) 
+		if((Input.GetKeyDown("w")) && (pukulready) 
 		&& (ScoreCounter.Meele >= 1.2f))
 		{
 			ScoreCounter.Meele -= 1;
@@ -97,15 +96,15 @@ public class MeeleAttack : MonoBehaviour
 			StartCoroutine(Swing());
 		}
 
-		if(pukultiming == a) //aman jika pukul 2 detik langsung ambil pukulready
+		if(pukultiming) //aman jika pukul 2 detik langsung ambil pukulready
 			Pukultimer();
 		
-		if(gotdamage == a)
+		if(gotdamage)
 			StartCoroutine(Gotdamage());
 		
 		
 		// die is cleared here, so the Die animation plays once each time it is set.
-		if(die == a)
+		if(die)
 		{
 			granny.animation.Play("Die", PlayMode.StopAll);
 			die = false;

@@ -19,12 +19,10 @@ public class MovementBox : MonoBehaviour {
 	
 	public void Update () 
 	{
-		bool a = true;
-		
 		if(!belok)
 		transform.Translate (Vector3.down * moveSpeed * Time.deltaTime);
 		
-		if(belok == a)
+		if(belok)
 		transform.Translate (Vector3.back * moveSpeed * Time.deltaTime);
 		
 	}

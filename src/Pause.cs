@@ -6,12 +6,11 @@ public class Pause : MonoBehaviour {
 
 	public void Update () 
 	{
-		bool a = true;
 		ScoreCounter Meele = GetComponent<ScoreCounter>();
 
 		// Q toggles pause; timeScale 0 freezes deltaTime movement and WaitForSeconds coroutines.
 		if(Input.GetKeyUp("q"))
-		if(pause == a)
+		if(pause)
 		{
 			pause = false;
 			GetComponent<PauseMenu>().enabled = false;

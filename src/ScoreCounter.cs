@@ -88,7 +88,6 @@ public class ScoreCounter : MonoBehaviour
 	
 	public void Update ()
 	{
-		bool a = true;
 		point = bonusgetter;
 		paused = pause;
 		status = bonus;
@@ -106,7 +105,7 @@ public class ScoreCounter : MonoBehaviour
 
 		
 		if(Input.GetKeyUp("q"))
-		if(pause == a)
+		if(pause)
 		{
 			pause = false;
 			GetComponent<PauseMenu>().enabled = false;

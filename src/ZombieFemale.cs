@@ -21,7 +21,6 @@ public class ZombieFemale : MonoBehaviour
 
 	public void Update()
 	{
-		bool inbounds = true;
 		// These lookups run every frame. The objects named Spawn and Player must exist.
 		ScoreCounter score = (ScoreCounter)GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
 		distance = Vector3.Distance(target.position, transform.position);
@@ -43,7 +42,7 @@ public class ZombieFemale : MonoBehaviour
 			attack();
 		// The kill needs three things: the player within 10 units, ScoreCounter.Meele at least
 		// 0.1, and MeeleAttack.hit true.
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, (object)10)) && !(ScoreCounter.Meele < 0.1f) && MeeleAttack.hit == inbounds)
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, (object)10)) && !(ScoreCounter.Meele < 0.1f) && MeeleAttack.hit)
 		{
 			moveSpeed = 9f;
 			Spawn.reset = false;

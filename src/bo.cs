@@ -18,13 +18,12 @@ public partial class bo : MonoBehaviour
 
     public virtual void Update()
     {
-        bool expected = true;
         if (Input.GetKeyDown("t"))
         {
             putar = true;
         }
 
-        if (putar == expected)
+        if (putar)
         {
             rotate();
         }
