@@ -5,7 +5,6 @@ public class Damager : MonoBehaviour
 {
 public virtual void Start()
 {
-var hp = (ScoreCounter) GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
 // Removes one health point unless health is already zero, then stops.
 if (ScoreCounter.Health!=0) {
 ScoreCounter.Health--;

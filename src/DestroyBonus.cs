@@ -12,7 +12,6 @@ public virtual void OnCollisionEnter(Collision collision)
 {
 // Only projectiles collect the bonus.
 if (collision.gameObject.tag=="Projectile") {
-var score = (ScoreCounter) GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
 var r = (Renderer) GameObject.Find("bonuscase").GetComponent(typeof(Renderer));
 var bonusText = (GetBonus) GameObject.Find("HealthBonus").GetComponent(typeof(GetBonus));
 // The crate and the health text are found by scene name, not by this object.

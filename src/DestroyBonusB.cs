@@ -15,7 +15,6 @@ public virtual IEnumerator OnCollisionEnter(Collision collision)
 {
 // A projectile hit hides the crate, shows the points text and adds 1000 score.
 if (collision.gameObject.tag=="Projectile") {
-var bonus = (ScoreCounter) GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
 var box = (Renderer) GameObject.Find("bonuscase").GetComponent(typeof(Renderer));
 var text = (GetBonusB) GameObject.Find("Points").GetComponent(typeof(GetBonusB));
 box.enabled = false;

@@ -26,7 +26,6 @@ yield return new WaitForSeconds(0.2f);
 ((Zombie) GetComponent(typeof(Zombie))).enabled = true;
 power--;
 if (power==0) {
-var score = (ScoreCounter) GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
 ScoreCounter.score+=10;
 Object.Destroy(gameObject);
 }

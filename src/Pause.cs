@@ -6,8 +6,6 @@ public class Pause : MonoBehaviour {
 
 	public void Update () 
 	{
-		ScoreCounter Meele = GetComponent<ScoreCounter>();
-
 		// Q toggles pause; timeScale 0 freezes deltaTime movement and WaitForSeconds coroutines.
 		if(Input.GetKeyUp("q"))
 		if(pause)

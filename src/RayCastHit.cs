@@ -164,14 +164,12 @@ public class RayCastHit : MonoBehaviour
 		// Clamps x to 165..192 before moving, so a step past the edge is pulled back on the next
 		// frame.
 		if(transform.position.x < 165) {
-		int x = 165; 
 		Vector3 newPos = transform.position; 
-		newPos.x = x; 
+		newPos.x = 165; 
 		transform.position = newPos; } else
 		if(transform.position.x > 192) {
-		int y = 192; 
 		Vector3 newPos1 = transform.position; 
-		newPos1.x = y; 
+		newPos1.x = 192; 
 		transform.position = newPos1; }
 			
 		if(!ScoreCounter.pause)

@@ -105,7 +105,7 @@ public class Spawning : MonoBehaviour
 		}
 
 		// The new zombie takes both the position and the rotation of the chosen spawn point.
-		Transform thingToMake = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
+		UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
 		yield return new WaitForSeconds(0.5f);
 		spawning = false;
 	}
@@ -227,7 +227,7 @@ public class Spawning : MonoBehaviour
 			}
 		}
 
-		Transform thingToMake = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
+		UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
 		yield return new WaitForSeconds(0.5f);
 		spawning = false;
 	}
@@ -237,7 +237,6 @@ public class Spawning : MonoBehaviour
 		// This is refreshed every frame, so the Level1 cap counts the enemies alive right now,
 		// including ones destroyed last frame.
 		gos = GameObject.FindGameObjectsWithTag("Enemy");
-		ScoreCounter score = (ScoreCounter)GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
 		if (ScoreCounter.pause == false)
 		{
 			if (ScoreCounter.score < 500)

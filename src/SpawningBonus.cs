@@ -81,8 +81,7 @@ public class SpawningBonus : MonoBehaviour
 			}
 		}
 
-		Transform thingToMake = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
-		ScoreCounter bonus = (ScoreCounter)GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
+		UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
 		// The static bonus counter is cleared each time a bonus is placed.
 		ScoreCounter.bonusgetter = 0;
 		yield return new WaitForSeconds((float)1);

@@ -22,10 +22,8 @@ public class ZombieFemale : MonoBehaviour
 	public void Update()
 	{
 		// These lookups run every frame. The objects named Spawn and Player must exist.
-		ScoreCounter score = (ScoreCounter)GameObject.Find("Spawn").GetComponent(typeof(ScoreCounter));
 		distance = Vector3.Distance(target.position, transform.position);
 		Spawning Spawn = (Spawning)GameObject.Find("Spawn").GetComponent(typeof(Spawning));
-		MeeleAttack melle = (MeeleAttack)GameObject.Find("Player").GetComponent(typeof(MeeleAttack));
 		GameObject damaged = GameObject.Find("Player");
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, (object)lookAtDistance)))
 		{
