@@ -10,7 +10,7 @@ public GameObject emit;
 /// </summary>
 public virtual void Awake()
 {
-emit = GameObject.Find("Sparks_Meele") as GameObject;
+emit = GameObject.Find("Sparks_Meele");
 }
 
 /// <summary>

@@ -31,7 +31,7 @@ fireRate = 0.4f;
 
 public virtual void Awake()
 {
-emit = GameObject.Find("/Player/Sparks_Meele") as GameObject;
+emit = GameObject.Find("/Player/Sparks_Meele");
 granny = transform.Find("/Player/Granny");
 }
 

@@ -105,7 +105,7 @@ public class Spawning : MonoBehaviour
 		}
 
 		// The new zombie takes both the position and the rotation of the chosen spawn point.
-		UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
+		UnityEngine.Object.Instantiate(zombie, location.position, location.rotation);
 		yield return new WaitForSeconds(0.5f);
 		spawning = false;
 	}
@@ -227,7 +227,7 @@ public class Spawning : MonoBehaviour
 			}
 		}
 
-		UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
+		UnityEngine.Object.Instantiate(zombie, location.position, location.rotation);
 		yield return new WaitForSeconds(0.5f);
 		spawning = false;
 	}

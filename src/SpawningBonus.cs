@@ -81,10 +81,10 @@ public class SpawningBonus : MonoBehaviour
 			}
 		}
 
-		UnityEngine.Object.Instantiate((UnityEngine.Object)zombie, location.position, location.rotation);
+		UnityEngine.Object.Instantiate(zombie, location.position, location.rotation);
 		// The static bonus counter is cleared each time a bonus is placed.
 		ScoreCounter.bonusgetter = 0;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		spawning = false;
 	}
 }

@@ -57,7 +57,7 @@ public class SpawningBuilding : MonoBehaviour
 			waktu = 6;
 		}
 
-		UnityEngine.Object.Instantiate((UnityEngine.Object)gedung, spawn1.position, spawn1.rotation);
+		UnityEngine.Object.Instantiate(gedung, spawn1.position, spawn1.rotation);
 		yield return new WaitForSeconds(0.5f);
 		spawning = false;
 	}

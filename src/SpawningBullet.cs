@@ -100,7 +100,7 @@ public class SpawningBullet : MonoBehaviour
 			}
 		}
 
-		UnityEngine.Object.Instantiate((UnityEngine.Object)fireball, location.position, location.rotation);
+		UnityEngine.Object.Instantiate(fireball, location.position, location.rotation);
 		yield return new WaitForSeconds(0.5f);
 		spawning = false;
 	}

@@ -58,7 +58,7 @@ public class SpawningLamp : MonoBehaviour
 			}
 		}
 
-		UnityEngine.Object.Instantiate((UnityEngine.Object)lamp, location.position, location.rotation);
+		UnityEngine.Object.Instantiate(lamp, location.position, location.rotation);
 		yield return new WaitForSeconds(0.5f);
 		spawning = false;
 	}

@@ -49,7 +49,7 @@ public class Zombie : MonoBehaviour
 
 			// Inside lookAtDistance the zombie steers toward the player. At a distance of exactly
 			// lookAtDistance neither branch moves it.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, (object)lookAtDistance)))
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, lookAtDistance)))
 			{
 				isItAttacking = true;
 				ChangeDirection();
@@ -57,23 +57,23 @@ public class Zombie : MonoBehaviour
 				lookAt();
 			}
 
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distance, (object)lookAtDistance)))
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distance, lookAtDistance)))
 				transform.Translate(Vector3.forward*moveSpeed*Time.deltaTime);
 			// This adds a second Translate, so within 20 units it covers double speed, e.g. 2 × 9
 			// = 18 units per second.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, (object)attackRange)))
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, attackRange)))
 				attack();
 			// The melee kill needs the player within 7 units while MeeleReady is false.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, (object)7)) && input.MeeleReady == false)
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, 7)) && input.MeeleReady == false)
 			{
 				ScoreCounter.score += 5;
 				// Destroy takes effect at the end of the frame, so the contact check below still
 				// runs this frame.
-				UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 			}
 
 			// Contact within 2 units flags damage and enables this zombie's Damager.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, (object)2)))
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, 2)))
 			{
 				Spawn.reset = true;
 				RayCastHit.gotdamage = true;

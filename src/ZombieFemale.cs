@@ -25,7 +25,7 @@ public class ZombieFemale : MonoBehaviour
 		distance = Vector3.Distance(target.position, transform.position);
 		Spawning Spawn = (Spawning)GameObject.Find("Spawn").GetComponent(typeof(Spawning));
 		GameObject damaged = GameObject.Find("Player");
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, (object)lookAtDistance)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, lookAtDistance)))
 		{
 			isItAttacking = true;
 			ChangeDirection();
@@ -33,24 +33,24 @@ public class ZombieFemale : MonoBehaviour
 			lookAt();
 		}
 
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distance, (object)lookAtDistance)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distance, lookAtDistance)))
 			transform.Translate(Vector3.forward*moveSpeed*Time.deltaTime);
 		// Within attackRange it translates twice per frame, e.g. 2 × 7 = 14 units per second.
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, (object)attackRange)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, attackRange)))
 			attack();
 		// The kill needs three things: the player within 10 units, ScoreCounter.Meele at least
 		// 0.1, and MeeleAttack.hit true.
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, (object)10)) && !(ScoreCounter.Meele < 0.1f) && MeeleAttack.hit)
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, 10)) && !(ScoreCounter.Meele < 0.1f) && MeeleAttack.hit)
 		{
 			moveSpeed = 9f;
 			Spawn.reset = false;
 			ScoreCounter.score += 5;
-			UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 
 		// On contact the player's RayCastHit and FiringBullet are switched off. This zombie slows
 		// to 2 units per second and turns more slowly, which keeps it close.
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, (object)2)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", distance, 2)))
 		{
 			((RayCastHit)damaged.GetComponent(typeof(RayCastHit))).enabled = false;
 			((FiringBullet)damaged.GetComponent(typeof(FiringBullet))).enabled = false;

@@ -25,7 +25,7 @@ public class bn : MonoBehaviour
 	{
 		distance = Vector3.Distance(target.position, transform.position);
 		// Beyond lookAtDistance it walks forward along its current facing and does not turn.
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distance, (object)lookAtDistance)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distance, lookAtDistance)))
 		{
 			renderer.material.color = Color.green;
 			transform.Translate(Vector3.forward*moveSpeed*Time.deltaTime);
@@ -33,7 +33,7 @@ public class bn : MonoBehaviour
 
 		// Inside attackRange it moves a second time this frame, and the colour stays red from then
 		// on.
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, (object)attackRange)))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distance, attackRange)))
 			attack();
 		if (isItAttacking)
 			renderer.material.color = Color.red;
