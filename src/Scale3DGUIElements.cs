@@ -41,17 +41,16 @@ public class Scale3DGUIElements : MonoBehaviour
 	{
 
 		// An inset of one percent of the width, using integer division, so 1024 gives 10.
-		float topLeft5 = Screen.width/100;
-		float bottomLeft5 = topLeft5;
-		Ray theray = Camera.main.ScreenPointToRay(new Vector2(topLeft5, bottomLeft5));
+		float inset = Screen.width/100;
+		Ray theray = Camera.main.ScreenPointToRay(new Vector2(inset, inset));
 		// Each corner is a point theDistance units along a camera ray, so the root ends up at the
 		// top left of a plane 15 units away.
 		bottomLeft = theray.GetPoint(theDistance);
-		theray = Camera.main.ScreenPointToRay(new Vector2(topLeft5,Screen.height - (bottomLeft5)));
+		theray = Camera.main.ScreenPointToRay(new Vector2(inset,Screen.height - inset));
 		topLeft = theray.GetPoint(theDistance);
-		theray = Camera.main.ScreenPointToRay(new Vector2(Screen.width - topLeft5, Screen.height - (bottomLeft5)));
+		theray = Camera.main.ScreenPointToRay(new Vector2(Screen.width - inset, Screen.height - inset));
 		topRight = theray.GetPoint(theDistance);
-		theray = Camera.main.ScreenPointToRay(new Vector2(Screen.width - topLeft5, bottomLeft5));
+		theray = Camera.main.ScreenPointToRay(new Vector2(Screen.width - inset, inset));
 		bottomRight = theray.GetPoint(theDistance);
 		
 		width = Mathf.Abs((bottomLeft - bottomRight).magnitude);
