@@ -1,5 +1,5 @@
 // Stand-in for the runtime of the script language that some of src/ was converted from
-// (Boo.Lang.Runtime, UnityScript.Lang), which can't be had here: only what src/ calls.
+// (Boo.Lang.Runtime), which can't be had here: only what src/ calls.
 using System;
 
 namespace Boo.Lang.Runtime
@@ -20,13 +20,5 @@ namespace Boo.Lang.Runtime
 			}
 			throw new MissingMethodException(operatorName);
 		}
-	}
-}
-
-// bo.cs imports this namespace and calls nothing in it.
-namespace UnityScript.Lang
-{
-	static class Namespace
-	{
 	}
 }
