@@ -103,7 +103,7 @@ textureToDisplay = char1;
 }
 }
 
-public virtual void thePauseMenu()
+public virtual void theConversationBox()
 {
 // Font size scales with screen width, for example 1160 pixels gives size 20.
 GUI.skin.box.fontSize = Screen.width/58;
@@ -117,7 +117,7 @@ GUI.Box(new Rect(Screen.width/2-Screen.width/2.6f,Screen.height/2+Screen.height/
 public virtual void OnGUI()
 {
 if (enable) {
-thePauseMenu();
+theConversationBox();
 // Requires textureToDisplay to be set; Start sets the first before enable, and Update each line's.
 GUI.Label(new Rect(Screen.width/2-Screen.width/2.18f,Screen.height/2+Screen.height/2.5f,Screen.width/2-Screen.width/2.18f,textureToDisplay.height/3),textureToDisplay);
 }

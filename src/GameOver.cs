@@ -22,7 +22,7 @@ granny = transform.Find("/Player/Granny");
 Colour = transform.Find("/Player/Granny/Granny_body");
 }
 
-public virtual void thePauseMenu()
+public virtual void theGameOverMenu()
 {
 //Logo Game Over
 GUI.Label(new Rect(Screen.width/2-30,Screen.height/2-150,logoTexture.width,logoTexture.height),logoTexture);
@@ -58,7 +58,7 @@ GUI.skin = newSkin;
 GUI.skin.label.fontSize = 20;
 GUI.skin.label.wordWrap = false;
 GUI.skin.label.normal.textColor = Color.yellow;
-thePauseMenu();
+theGameOverMenu();
 }
 
 public virtual void Main()
